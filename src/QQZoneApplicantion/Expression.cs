@@ -1,0 +1,13 @@
+using System.Collections.Specialized;
+
+
+namespace QQZoneApplicantion
+{
+    public class Expression:NameValueCollection
+    {
+        public Expression()
+        {
+
+        }
+    }
+}
