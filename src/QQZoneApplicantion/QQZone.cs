@@ -124,14 +124,14 @@ namespace QQZoneApplicantion
                 string[] arr_tag = tag.Split(',');
 
                 qqNumber = arr_tag[0];
-                pageNumber = arr_tag[1];
+                pageNumber = arr_tag.Length > 1 ? arr_tag[1] : "0";
 
                 webBrowser1.Navigate("http://user.qzone.qq.com/" + qqNumber + "/blog/");
                 this.Text = webBrowser1.DocumentTitle.ToString();
             }
             else
             {
-                this.Close();
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
         }
 
@@ -181,6 +181,8 @@ namespace QQZoneApplicantion
 
                     // 要保存的内容
                     string saveContent = blogTitle + "\r\n" + blogContent;
+                    foreach (string comment in iList1.Concat(iList2))
+                        saveContent += "\r\n" + comment;
 
                     // 保存文件路径
                     string storagePath = ConfigurationManager.AppSettings["storagePath"].ToString();
@@ -216,10 +218,10 @@ namespace QQZoneApplicantion
         {
             string[] t = null;
 
-            this._areaLog.Text += "正在抓取第"+i+1+"页日志列...\n";
+            this._areaLog.Text += "正在抓取第"+(int.Parse(i)+1)+"页日志列...\n";
             string blogList = SaveHtmlContent.SendGetRequest("http://br.cnc.qzone.qq.com/cgi-bin/blognew/blog_output_titlelist", searchExpression, Encoding.UTF8, Encoding.UTF8);
             
-            this._areaLog.Text += "第" + i + 1 + "页日志列表抓取成功...即将保存列表页...\n";
+            this._areaLog.Text += "第" + (int.Parse(i) + 1) + "页日志列表抓取成功...即将保存列表页...\n";
 
             // 保存文件路径
             string storagePathList = ConfigurationManager.AppSettings["storagePathList"].ToString();
@@ -309,6 +311,9 @@ namespace QQZoneApplicantion
         {
             IList<string> lstContent = new List<string>();
 
+            foreach (Match m in Regex.Matches(contentHtml, "<div class=\"comment\">([\\w\\W]+?)</div>"))
+                lstContent.Add(StringHelper.ClearHtml(m.Result("$1")));
+
             return lstContent;
         }
 
@@ -320,6 +325,9 @@ namespace QQZoneApplicantion
         IList<string> ReturnBlogComment2(string contentHtml)
         {
             IList<string> lstContent = new List<string>();
+
+            foreach (Match m in Regex.Matches(contentHtml, "<div class=\"reply\">([\\w\\W]+?)</div>"))
+                lstContent.Add(StringHelper.ClearHtml(m.Result("$1")));
 
             return lstContent;
         }

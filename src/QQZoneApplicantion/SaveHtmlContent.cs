@@ -122,6 +122,7 @@ namespace QQZoneApplicantion
                 //如果count非零，说明数据来了，将接受到的count字节转移到内存gzip流中。   
                 ms_gzip.Write(by, 0, count);
             }
+            response.Close();
 
             //   读取流中   
             ms_gzip.Seek(0, SeekOrigin.Begin);
