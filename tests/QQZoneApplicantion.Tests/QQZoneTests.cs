@@ -28,12 +28,12 @@ namespace QQZoneApplicantion.Tests
                 Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
         }
 
-        internal static object Field(object o, string name)
+        static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        internal static object Call(object o, string name, params object[] args)
+        static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
                 .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
