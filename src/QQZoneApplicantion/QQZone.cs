@@ -156,6 +156,8 @@ namespace QQZoneApplicantion
 
         void GetAllBlogs()
         {
+            // 已用的文件名称：标题为空或相同的日志不互相覆盖
+            HashSet<string> fileNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             for (int i = 0; i < Convert.ToInt32(pageNumber); i++)
             {
                 /*Blog里面仅包含文章Id号码*/
@@ -171,7 +173,7 @@ namespace QQZoneApplicantion
                     tmpContent = ReturnBlogContent(SearchExpress(arr_blog[index], qqNumber), Encoding.GetEncoding("gb2312"), Encoding.GetEncoding("gb2312"));
 
                     string blogTitle = ReturnBlogTitle(tmpContent);
-                    this._areaLog.Text += "日志[" + blogTitle + "]抓取成功...\n正在保存主体内容及评论...\n";
+                    AppendLog("日志[" + blogTitle + "]抓取成功...\n正在保存主体内容及评论...\n");
                     // 文章内容
                     string blogContent = ReturnBlogContent(tmpContent);
                     // 文章评论（回复评论）
@@ -190,21 +192,36 @@ namespace QQZoneApplicantion
                     if (!Directory.Exists(storagePath))
                         Directory.CreateDirectory(storagePath);
                     // 保存文件名称
-                    string saveFile = string.Format("{0}{1}.txt", storagePath.EndsWith("\\") ? storagePath : storagePath + "\\", ToFileName(blogTitle));
+                    string fileName = ToFileName(blogTitle);
+                    if (!fileNames.Add(fileName))
+                        fileName = ToFileName(blogTitle + "_" + arr_blog[index]);
+                    string saveFile = string.Format("{0}{1}.txt", storagePath.EndsWith("\\") ? storagePath : storagePath + "\\", fileName);
 
                     try
                     {
                         SaveHtmlContent.SaveFile(saveContent, saveFile);
-                        this._areaLog.Text += "[" + blogTitle + "]保存成功...\n开始下一篇日志抓取...\n";
+                        AppendLog("[" + blogTitle + "]保存成功...\n开始下一篇日志抓取...\n");
                     }
                     catch (Exception)
                     {
-                        this._areaLog.Text += "[" + blogTitle + "]保存失败,请检查路径是否配置正确！...\n请重新启动程序...\n";
+                        AppendLog("[" + blogTitle + "]保存失败,请检查路径是否配置正确！...\n请重新启动程序...\n");
                     }
                 }
 
             }
-            _areaLog.Text += "全部日志抓取并保存完成！\n请关闭程序...";
+            AppendLog("全部日志抓取并保存完成！\n请关闭程序...");
+        }
+
+        /// <summary>
+        /// 在界面线程上追加抓取日志；窗体关闭后抓取照常进行，不再写日志
+        /// </summary>
+        /// <param name="text"></param>
+        void AppendLog(string text)
+        {
+            if (!_areaLog.InvokeRequired)
+                _areaLog.Text += text;
+            else if (_areaLog.IsHandleCreated)
+                _areaLog.BeginInvoke(new Action<string>(AppendLog), text);
         }
 
         private static string ToFileName(string name)
@@ -218,10 +235,10 @@ namespace QQZoneApplicantion
         {
             string[] t = null;
 
-            this._areaLog.Text += "正在抓取第"+(int.Parse(i)+1)+"页日志列...\n";
+            AppendLog("正在抓取第"+(int.Parse(i)+1)+"页日志列...\n");
             string blogList = SaveHtmlContent.SendGetRequest("http://br.cnc.qzone.qq.com/cgi-bin/blognew/blog_output_titlelist", searchExpression, Encoding.UTF8, Encoding.UTF8);
             
-            this._areaLog.Text += "第" + (int.Parse(i) + 1) + "页日志列表抓取成功...即将保存列表页...\n";
+            AppendLog("第" + (int.Parse(i) + 1) + "页日志列表抓取成功...即将保存列表页...\n");
 
             // 保存文件路径
             string storagePathList = ConfigurationManager.AppSettings["storagePathList"].ToString();
@@ -233,14 +250,14 @@ namespace QQZoneApplicantion
             try
             {
                 SaveHtmlContent.SaveFile(blogList, saveFileList);
-                this._areaLog.Text += "保存成功...\n开始分析日志列表页HTML代码...\n";
+                AppendLog("保存成功...\n开始分析日志列表页HTML代码...\n");
                 //取Blog列表
                 string htmlblogid = Regex.Match(blogList, "\"blogids\":([\\w\\W]+?)],").Result("$1");
                 t = htmlblogid.TrimStart('[').TrimEnd(']').Split(',');
             }
             catch (Exception)
             {
-                this._areaLog.Text += "保存失败...\n";
+                AppendLog("保存失败...\n");
             }
 
             return t;

@@ -154,21 +154,31 @@ namespace QQZoneApplicantion.Tests
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
             // 样例只有一页日志，第二页是空页
             QQZone form = Open("10001", "2", false, "Confirm_Click");
+            RichTextBox areaLog = (RichTextBox)Field(form, "_areaLog");
+            bool otherThread = false;
+            areaLog.TextChanged += (s, e) => otherThread |= areaLog.InvokeRequired;
             try
             {
-                Call(form, "GetAllBlogs");
+                // 像点击“开始抓取”一样在工作线程上抓取，界面线程照常处理消息
+                Call(form, "toolStripButton1_Click", form, EventArgs.Empty);
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (!areaLog.Text.EndsWith("请关闭程序...") && DateTime.Now < end)
+                    Application.DoEvents();
             }
             finally
             {
                 WebRequest.DefaultWebProxy = proxy;
             }
 
-            Assert.Contains("\"blogids\":[1001,1002,1003]", File.ReadAllText(Path.Combine("日志列表", "日志列表0.txt")));
+            Assert.False(otherThread);
+            Assert.Contains("\"blogids\":[1001,1002,1003,1004]", File.ReadAllText(Path.Combine("日志列表", "日志列表0.txt")));
             Assert.Equal("春日游记\r\n三月的西湖，桃花开了。\r\n湖边的柳树 & 游船。\r\n晚上回家。\r\n小明：写得真好 <3\r\n小红：下次一起去\r\n渔歌：谢谢小明！",
                 File.ReadAllText(Path.Combine("日志", "春日游记.txt")));
             Assert.True(File.Exists(Path.Combine("日志", "读书笔记.txt")));
             Assert.Equal("一句话\r\n今天天气不错 >_<", File.ReadAllText(Path.Combine("日志", "一句话.txt")));
-            string log = ((RichTextBox)Field(form, "_areaLog")).Text;
+            // 同名的第二篇日志另存，不覆盖第一篇
+            Assert.Equal("春日游记\r\n去年的春天，也去了西湖。", File.ReadAllText(Path.Combine("日志", "春日游记_1004.txt")));
+            string log = areaLog.Text;
             Assert.Contains("正在抓取第1页日志列", log);
             Assert.Contains("第2页日志列表抓取成功...即将保存列表页...\n保存成功...\n开始分析日志列表页HTML代码...\n保存失败...\n", log);
             Assert.EndsWith("全部日志抓取并保存完成！\n请关闭程序...", log);
