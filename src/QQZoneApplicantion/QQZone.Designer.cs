@@ -27,7 +27,7 @@ namespace QQZoneApplicantion
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QQZone));
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this._txtNavigation = new System.Windows.Forms.ToolStripTextBox();
-            this._txtGo = new System.Windows.Forms.ToolStripButton();
+            this._btnGo = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
             this.webBrowser1 = new System.Windows.Forms.WebBrowser();
             this._areaLog = new System.Windows.Forms.RichTextBox();
@@ -38,7 +38,7 @@ namespace QQZoneApplicantion
             // 
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this._txtNavigation,
-            this._txtGo,
+            this._btnGo,
             this.toolStripButton1});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
@@ -51,15 +51,15 @@ namespace QQZoneApplicantion
             this._txtNavigation.Name = "_txtNavigation";
             this._txtNavigation.Size = new System.Drawing.Size(500, 25);
             // 
-            // _txtGo
+            // _btnGo
             // 
-            this._txtGo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this._txtGo.Image = ((System.Drawing.Image)(resources.GetObject("_txtGo.Image")));
-            this._txtGo.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this._txtGo.Name = "_txtGo";
-            this._txtGo.Size = new System.Drawing.Size(36, 22);
-            this._txtGo.Text = "浏览";
-            this._txtGo.Click += new System.EventHandler(this._txtGo_Click);
+            this._btnGo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this._btnGo.Image = ((System.Drawing.Image)(resources.GetObject("_btnGo.Image")));
+            this._btnGo.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this._btnGo.Name = "_btnGo";
+            this._btnGo.Size = new System.Drawing.Size(36, 22);
+            this._btnGo.Text = "浏览";
+            this._btnGo.Click += new System.EventHandler(this._btnGo_Click);
             // 
             // toolStripButton1
             // 
@@ -113,7 +113,7 @@ namespace QQZoneApplicantion
 
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripTextBox _txtNavigation;
-        private System.Windows.Forms.ToolStripButton _txtGo;
+        private System.Windows.Forms.ToolStripButton _btnGo;
         private System.Windows.Forms.WebBrowser webBrowser1;
         private System.Windows.Forms.ToolStripButton toolStripButton1;
         private System.Windows.Forms.RichTextBox _areaLog;

@@ -135,7 +135,7 @@ namespace QQZoneApplicantion
             }
         }
 
-        private void _txtGo_Click(object sender, EventArgs e)
+        private void _btnGo_Click(object sender, EventArgs e)
         {
             string txtURL = _txtNavigation.Text.Trim();
             if (string.IsNullOrEmpty(txtURL))

@@ -119,7 +119,7 @@ namespace QQZoneApplicantion.Tests
                 };
                 timer.Start();
                 ((ToolStripTextBox)Field(form, "_txtNavigation")).Text = " ";
-                Call(form, "_txtGo_Click", form, EventArgs.Empty);
+                Call(form, "_btnGo_Click", form, EventArgs.Empty);
                 Assert.True(asked);
             }
         }
