@@ -177,13 +177,13 @@ namespace QQZoneApplicantion
                     // 文章内容
                     string blogContent = ReturnBlogContent(tmpContent);
                     // 文章评论（回复评论）
-                    IList<string> iList1 = ReturnBlogComment(tmpContent);
+                    IList<string> comments = ReturnBlogComment(tmpContent);
                     // 回复（回复评论）
-                    IList<string> iList2 = ReturnBlogComment2(tmpContent);
+                    IList<string> replies = ReturnBlogReply(tmpContent);
 
                     // 要保存的内容
                     string saveContent = blogTitle + "\r\n" + blogContent;
-                    foreach (string comment in iList1.Concat(iList2))
+                    foreach (string comment in comments.Concat(replies))
                         saveContent += "\r\n" + comment;
 
                     // 保存文件路径
@@ -339,7 +339,7 @@ namespace QQZoneApplicantion
         /// </summary>
         /// <param name="contentHtml"></param>
         /// <returns></returns>
-        IList<string> ReturnBlogComment2(string contentHtml)
+        IList<string> ReturnBlogReply(string contentHtml)
         {
             IList<string> lstContent = new List<string>();
 
