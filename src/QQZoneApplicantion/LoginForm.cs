@@ -23,14 +23,14 @@ namespace QQZoneApplicantion
 
         private void Confirm_Click(object sender, EventArgs e)
         {
-            string seletedText = this._txtQQNumber.Text.Trim();
+            string qqNumber = this._txtQQNumber.Text.Trim();
             if (radQZone.Checked)
             {
-                Tag = seletedText + "," + this._txtBlogPages.Text.Trim();
+                Tag = qqNumber + "," + this._txtBlogPages.Text.Trim();
             }
             else
             {
-                Tag = seletedText;
+                Tag = qqNumber;
             }
             this.DialogResult = DialogResult.OK;
         }
