@@ -233,7 +233,7 @@ namespace QQZoneApplicantion
 
         string[] BlogList(Expression searchExpression,Encoding reqencode,Encoding resencode,string i)
         {
-            string[] t = null;
+            string[] blogIds = null;
 
             AppendLog("正在抓取第"+(int.Parse(i)+1)+"页日志列...\n");
             string blogList = SaveHtmlContent.SendGetRequest("http://br.cnc.qzone.qq.com/cgi-bin/blognew/blog_output_titlelist", searchExpression, Encoding.UTF8, Encoding.UTF8);
@@ -253,14 +253,14 @@ namespace QQZoneApplicantion
                 AppendLog("保存成功...\n开始分析日志列表页HTML代码...\n");
                 //取Blog列表
                 string htmlblogid = Regex.Match(blogList, "\"blogids\":([\\w\\W]+?)],").Result("$1");
-                t = htmlblogid.TrimStart('[').TrimEnd(']').Split(',');
+                blogIds = htmlblogid.TrimStart('[').TrimEnd(']').Split(',');
             }
             catch (Exception)
             {
                 AppendLog("保存失败...\n");
             }
 
-            return t;
+            return blogIds;
         }
 
         string ReturnBlogContent(Expression searchExpression, Encoding reqencode, Encoding resencode)
