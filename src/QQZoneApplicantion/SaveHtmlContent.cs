@@ -114,7 +114,7 @@ namespace QQZoneApplicantion
             while (true)
             {
 
-                int count = st_net.Read(by, 0, 8192);
+                int count = st_net.Read(by, 0, by.Length);
 
                 //数据为零说明读到流的末尾，网络传送也结束了，可以跳出了。   
                 if (count == 0) { Console.WriteLine("Response   is   terminated   due   to   zero   byte   reception."); break; }
